@@ -14,6 +14,7 @@ using PrireNor.PM.BusinessLogic.Command;
 using System.Drawing;
 using System.Drawing.Imaging;
 using PrireNor.PM.BusinessEntities.Interfaces;
+using Messages = PrireNor.PM.Resources.Documentation.Generation.Messages;
 
 namespace PrireNor.PM.Documentation.Generation
 {

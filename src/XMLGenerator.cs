@@ -206,15 +206,15 @@ namespace PrireNor.PM.Documentation.Generation
         }
 
         /// <summary>
-        /// Same as the rectangle overload, with an extra destinationLink attribute written
-        /// unescaped.
+        /// Same as the rectangle overload, with an extra destinationLink attribute, XML-escaped
+        /// like the name.
         /// </summary>
         public virtual void SetGraphicalProperties(double x1, double y1,
                                                    double x2, double y2,
                                                    string name, string type, string elementId, string destLink)
         {
             xmlContent.AppendFormat(@"<GraphicalProperties shape=""rect"" id=""{7}"" name=""#{4}"" type=""{5}"" destinationLink=""{6}"">{0},{1},{2},{3}</GraphicalProperties>",
-                                    Convert.ToInt32(x1), Convert.ToInt32(y1), Convert.ToInt32(x2), Convert.ToInt32(y2), EscapeXmlString(name), type, destLink, elementId);
+                                    Convert.ToInt32(x1), Convert.ToInt32(y1), Convert.ToInt32(x2), Convert.ToInt32(y2), EscapeXmlString(name), type, EscapeXmlString(destLink), elementId);
         }
 
         /// <summary>
@@ -365,12 +365,15 @@ namespace PrireNor.PM.Documentation.Generation
 
         /// <summary>
         /// The table of contents must be built before the root closes. It replaces the placeholder,
-        /// which works only if CreateTOC ran.
+        /// which works only if CreateTOC ran. The XML format writes the document to ExportPath;
+        /// the formats built on it write their own output.
         /// </summary>
         public virtual void Close()
         {
             this.buildTOC();
             xmlContent.Append("</Document>");
+            if (this.GetType() == typeof(XMLGenerator))
+                CreateFileFromText(this.ExportPath, xmlContent.ToString());
         }
         
         public virtual void ForceClose() { }
@@ -421,9 +424,9 @@ namespace PrireNor.PM.Documentation.Generation
 
         public virtual void OpenProcess(string diagId, string processId, bool isEmbeddedSubProcess, string diagramName)
         {
-            // The diagram name has its spaces swapped for underscores, but it is not XML-escaped.
+            // The diagram name has its spaces swapped for underscores and is XML-escaped.
             xmlContent.AppendFormat("<Process id=\"{1}\" diagId=\"{0}\"{2} diagName=\"{3}\">", 
-                                    diagId, processId, isEmbeddedSubProcess ? " isEmbeddedSubProcess=\"1\"" : " isEmbeddedSubProcess=\"0\"", EscapeNameForFile(diagramName));
+                                    diagId, processId, isEmbeddedSubProcess ? " isEmbeddedSubProcess=\"1\"" : " isEmbeddedSubProcess=\"0\"", EscapeXmlString(EscapeNameForFile(diagramName)));
         }
 		
 		public virtual void CloseProcess()
