@@ -1625,10 +1625,9 @@ namespace PrireNor.PM.Documentation.Generation
                         // Get custom property's content
                         string content = cp.Content;
 
-                        // Empty content writes nothing, but the element is still opened and
-                        // closed. Null content passes this test and is caught by the null checks
-                        // inside each branch.
-                        if(content != "")
+                        // Empty or null content writes nothing, but the element is still opened
+                        // and closed.
+                        if(!String.IsNullOrEmpty(content))
                         {
                             if(cProp.CustomPropertyType == CustomPropertyType.Hyperlink || cProp.CustomPropertyType == CustomPropertyType.Attachment)
                             {
@@ -1746,11 +1745,15 @@ namespace PrireNor.PM.Documentation.Generation
                     // Check document settings
                     if (lCp != null && lCp.Count > 0)
                     {
-                        // Open Title
-                        generator.OpenTitle();
-                        generator.SetTitle(Messages.Connectors);
-                        generator.CloseTitle();
-                        haveDocumentation = true;
+                        // Check if documentation is added
+                        if (!haveDocumentation)
+                        {
+                            // Open Title
+                            generator.OpenTitle();
+                            generator.SetTitle(Messages.Connectors);
+                            generator.CloseTitle();
+                            haveDocumentation = true;
+                        }
 
                         // Open Title
                         generator.OpenTitle();

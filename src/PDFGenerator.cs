@@ -80,8 +80,8 @@ namespace PrireNor.PM.Documentation.Generation
 
 
             #region Create PDF
-            // When NFop returns null or an empty result, no file is written. An existing file at
-            // that path is then still opened below.
+            // When NFop returns null or an empty result, no file is written and an error is raised,
+            // so an older file at that path is not opened as the new export.
             sbyte[] result = NFop.CreatePDF(transformedXml, (FileUrl)null);
             if (result != null && result.Length > 0)
             {
@@ -101,6 +101,10 @@ namespace PrireNor.PM.Documentation.Generation
                     }
                 }
 
+            }
+            else
+            {
+                throw new ApplicationException(Messages.PDFNotCreated);
             }
             try
             {

@@ -128,14 +128,15 @@ namespace PrireNor.PM.Documentation.Generation
         /// <summary>
         /// Stores the content of the diagram that was open before under "Project-Diagram", then
         /// starts a fresh buffer. On the first call there is no buffer yet, so nothing is stored.
-        /// The last diagram is only stored by OpenParticipants. Dictionary.Add throws if two
-        /// diagrams in the same project share a name, because that gives the same key twice.
+        /// The last diagram is only stored by OpenParticipants. Diagrams that share a name share
+        /// that page, each one's text after the one before.
         /// </summary>
         public void OpenDiagram(BPMN.BusinessProcessDiagram diagram)
         {
             if (currentDiagramContent != null)
             {
-                diagramsContent.Add(string.Format("{0}-{1}", project.Name, currentDiagram.Name), currentDiagramContent.ToString());
+                string key = string.Format("{0}-{1}", project.Name, currentDiagram.Name);
+                diagramsContent[key] = (diagramsContent.ContainsKey(key) ? diagramsContent[key] : string.Empty) + currentDiagramContent.ToString();
             }
             currentDiagramContent = new StringBuilder();
             currentDiagram = diagram;
@@ -320,12 +321,12 @@ namespace PrireNor.PM.Documentation.Generation
 
         /// <summary>
         /// Stores the open diagram's page under the same key scheme as OpenDiagram. It must be
-        /// called exactly once, after the last diagram, or that diagram's page is either lost or
-        /// added twice, and adding it twice throws.
+        /// called after the last diagram, or that diagram's page is lost.
         /// </summary>
         public void OpenParticipants()
         {
-            diagramsContent.Add(string.Format("{0}-{1}", project.Name, currentDiagram.Name), currentDiagramContent.ToString());
+            string key = string.Format("{0}-{1}", project.Name, currentDiagram.Name);
+            diagramsContent[key] = (diagramsContent.ContainsKey(key) ? diagramsContent[key] : string.Empty) + currentDiagramContent.ToString();
             currentDiagramContent = new StringBuilder();
         }
 
@@ -400,11 +401,13 @@ namespace PrireNor.PM.Documentation.Generation
         /// <summary>
         /// Uploads every generated page, the start page, the participants page and every image,
         /// then opens the start page in the browser. Each upload has its own try block, so one
-        /// failed page or image does not stop the rest, and the outer try also covers site creation
-        /// and opening the browser.
+        /// failed page or image does not stop the rest; the failures are reported together once
+        /// all were tried. Any failure, site creation included, comes out as an
+        /// ApplicationException.
         /// </summary>
         public void Publish(string server, string user, string password)
         {
+            List<string> failures = new List<string>();
             try
             {
                 PrireNor.PM.Common.Site site = new PrireNor.PM.Common.Site(server, user, password);
@@ -432,7 +435,7 @@ namespace PrireNor.PM.Documentation.Generation
                             page.text = pair.Value;
                             page.Save();
                         }
-                        catch { }
+                        catch (Exception ex) { failures.Add(pair.Key + ": " + ex.GetBaseException().Message); }
                         // The tracker advances after every page, whether or not the save
                         // succeeded, so the bar always reaches its maximum.
                         UpdateTracker();
@@ -447,9 +450,9 @@ namespace PrireNor.PM.Documentation.Generation
                         page.Load();
                         page.text = indexContent.ToString();
                         page.Save();
-                        UpdateTracker();
                     }
-                    catch { }
+                    catch (Exception ex) { failures.Add(project.Name + ": " + ex.GetBaseException().Message); }
+                    UpdateTracker();
                     
                     // Process participants page
                     try
@@ -461,11 +464,11 @@ namespace PrireNor.PM.Documentation.Generation
                             page.text = participantsContent.ToString();
                             page.Save();
                         }
-                        // Runs even when no participants were written, so the progress count still
-                        // matches the maximum set above.
-                        UpdateTracker();
                     }
-                    catch { }
+                    catch (Exception ex) { failures.Add(project.Name + "-" + Resources.Documentation.Generation.Messages.PerformersText + ": " + ex.GetBaseException().Message); }
+                    // Runs even when no participants were written, or the save failed, so the
+                    // progress count still matches the maximum set above.
+                    UpdateTracker();
                     
                     // Process all the images
                     foreach (KeyValuePair<string, string> pair in Images)
@@ -479,19 +482,27 @@ namespace PrireNor.PM.Documentation.Generation
                             img.UploadImage(pair.Value, pair.Key, string.Empty, string.Empty, string.Empty);
                             img.Save();
                         }
-                        catch { }
+                        catch (Exception ex) { failures.Add(pair.Key + ": " + ex.GetBaseException().Message); }
                         UpdateTracker();
                     }
                 }
                 
+                if (failures.Count > 0)
+                {
+                    throw new PrireNor.PM.Common.WikiException(string.Join("; ", failures.ToArray()));
+                }
+
                 string serverUrl = server;
                 if (!serverUrl.EndsWith("/"))
                 {
                     serverUrl += "/";
                 }
-                OS.OpenUrl(string.Format("{0}index.php?title={1}", serverUrl, project.Name));
+                OS.OpenUrl(string.Format("{0}index.php?title={1}", serverUrl, Uri.EscapeDataString(project.Name)));
             }
-            catch { }
+            catch (Exception ex)
+            {
+                throw new ApplicationException(string.Format(Resources.UI.Messages.WikiPublishingError, ex.GetBaseException().Message), ex);
+            }
         }
 
         /// <summary>

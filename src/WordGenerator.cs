@@ -363,7 +363,7 @@ namespace PrireNor.PM.Documentation.Generation
                 oWord.Selection.TypeText("\r\n" + "\r\n" + "\r\n" + "\r\n" + "\r\n" + "\r\n" + "\r\n" + "\r\n" + project.Name);
 				oWord.Selection.Font.Size = 12;
                 oWord.Selection.TypeText("\r\n" + "\r\n" + project.CompanyName);
-                oWord.Selection.TypeText(productName);
+                oWord.Selection.TypeText("\r\n" + productName);
 				// The selection moves to the next section, so later text goes after the front page
 				// section.
 				oWord.Selection.GoToNext(Microsoft.Office.Interop.Word.WdGoToItem.wdGoToSection);
@@ -604,6 +604,7 @@ namespace PrireNor.PM.Documentation.Generation
 
                 if (System.IO.File.Exists(tfvContent))
                 {
+                    System.IO.Directory.CreateDirectory(PrireNor.PM.BusinessEntities.Project.TEMP_PATH);
                     System.IO.File.Copy(tfvContent, strEmp);
                     this.addImage(strEmp, 6, WdParagraphAlignment.wdAlignParagraphCenter, "ModelerNormal");
                 }

@@ -218,15 +218,14 @@ namespace PrireNor.PM.Documentation.Generation
         }
 
         /// <summary>
-        /// Unlike the other overloads, the coordinates are not rounded, so the doubles are
-        /// formatted with the current culture. A comma decimal separator would then add extra
-        /// commas to the coordinate list.
+        /// Unlike the other overloads, the coordinates are not rounded. They are formatted with
+        /// the invariant culture, so a comma decimal separator adds no extra commas to the list.
         /// </summary>
         public virtual void SetPrireNorLogoGraphicalProperties(double x1, double y1,
                                                              double x2, double y2,
                                                              string link)
         {
-            xmlContent.AppendFormat(@"<PrireNorLogo><GraphicalProperties shape=""rect"" name=""#PrireNorLogo"" link=""{4}"" type=""PrireNorLogo"">{0},{1},{2},{3}</GraphicalProperties></PrireNorLogo>",
+            xmlContent.AppendFormat(System.Globalization.CultureInfo.InvariantCulture, @"<PrireNorLogo><GraphicalProperties shape=""rect"" name=""#PrireNorLogo"" link=""{4}"" type=""PrireNorLogo"">{0},{1},{2},{3}</GraphicalProperties></PrireNorLogo>",
                                     x1, y1, x2, y2, link);
         }
 
@@ -274,19 +273,18 @@ namespace PrireNor.PM.Documentation.Generation
         /// <summary>
         /// tfvContent is a file path, and a null value throws. The image is converted to a
         /// temporary JPEG before anything else, so an unreadable file throws before the title is
-        /// written. The Image element is added only for an existing file that is not .bmp or .png,
-        /// and it points to the original path, not the converted copy.
+        /// written. The Image element points to the converted copy, so a .bmp or .png shows too.
         /// </summary>
         public virtual void SetElementDocumentationWithImage(string tfName, string tfDescription, string tfvContent)
         {
             if (tfvContent.Length > 0)
             {
-                this.processImage(tfvContent);
+                string jpegPath = this.processImage(tfvContent);
                 xmlContent.AppendFormat(@"<Title6><![CDATA[{0}]]></Title6>", tfName);              
                 FileInfo info = new FileInfo(tfvContent);
-                if ((info.Exists) && (info.Extension.ToLower().CompareTo(".bmp") != 0) && (info.Extension.ToLower().CompareTo(".png") != 0))
+                if (info.Exists)
                 {
-                    xmlContent.AppendFormat(@"<Image>{0}</Image>", tfvContent);
+                    xmlContent.AppendFormat(@"<Image>{0}</Image>", jpegPath);
                 }
             }
         }
@@ -503,15 +501,19 @@ namespace PrireNor.PM.Documentation.Generation
 		/// <summary>
 		/// The source is copied under a GUID name first, so the original file is not locked by
 		/// Image.FromFile. The result is redrawn as 24-bit RGB, which drops alpha, with the same
-		/// DPI, and saved as a JPEG under a second GUID name. The temp directory is created only
-		/// after File.Copy has already written into it, so a missing TEMP_PATH makes the copy fail
-		/// first. The image and Graphics objects are not disposed except newImg, so the copied file
-		/// stays locked.
+		/// DPI, and saved as a JPEG under a second GUID name. The temp directory is created before
+		/// the copy, and the copy is deleted once the JPEG is saved.
 		/// </summary>
 		protected string processImage(string imagePath)
 		{
             string path1 = Project.TEMP_PATH + Guid.NewGuid().ToString();
             string path2 = Project.TEMP_PATH + Guid.NewGuid().ToString();
+
+			// create a directory:			
+			if (!Directory.Exists(Project.TEMP_PATH))
+			{
+				Directory.CreateDirectory(Project.TEMP_PATH);
+			}
 
 			File.Copy(imagePath, path1);
 			
@@ -538,19 +540,15 @@ namespace PrireNor.PM.Documentation.Generation
 			// sets the color depth to 24 bits:
 			eps.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.ColorDepth , 24L);
 
-			// create a directory:			
-			if (!Directory.Exists(Project.TEMP_PATH))
-			{
-				Directory.CreateDirectory(Project.TEMP_PATH);
-			}
-
             finalImg.Save(path2, getJPEGImageCodecInfo(".jpg"), eps);
+            finalImg.Dispose();
+            inputImg.Dispose();
+            File.Delete(path1);
             return path2;
 		}
 
 		/// <summary>
-		/// Returns 0 for a missing file. The loaded image is not disposed, so the file stays
-		/// locked.
+		/// Returns 0 for a missing file.
 		/// </summary>
 		protected int GetImageWidth(string imagePath)
 		{
@@ -561,6 +559,7 @@ namespace PrireNor.PM.Documentation.Generation
 				if(inputImg != null)
 				{
 					width = inputImg.Width;
+					inputImg.Dispose();
 				}				
 			}
 			return width;

@@ -36,6 +36,18 @@ namespace PrireNor.PM.Documentation.Generation.Tests
 		}
 
 		[Fact]
+		public void WordShowsADiagramsImageEvenBeforeTheTempFolderExists()
+		{
+			SampleProject sample = new SampleProject();
+			Generation.PutAPngOnTheFirstDiagramAndDeleteTheTempFolder(sample);
+			string path = Path.Combine(Generation.NewFolder(), "Doc");
+			Generation.Run(DocumentationGenerationType.Word, sample, path);
+
+			string[] lines = File.ReadAllLines(path + ".doc");
+			Assert.True(File.Exists(lines[Array.IndexOf(lines, "Map") + 1]), "the image follows its title");
+		}
+
+		[Fact]
 		public void PdfShowsTheModelAndCopiesTheLinkedFile()
 		{
 			string folder = Generation.NewFolder();

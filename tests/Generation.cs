@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using PrireNor.PM.BusinessEntities;
+using PrireNor.PM.CustomProperties;
 using PrireNor.PM.Documentation.Generation;
 using PrireNor.PM.Example;
 using Xunit;
@@ -29,6 +32,25 @@ namespace PrireNor.PM.Documentation.Generation.Tests
 			generator.DocLibrary = "Shared Documents/";
 			generator.generate(sample.Project, settings, sample.Images, settings == null);
 			return generator;
+		}
+
+		/// <summary>
+		/// Gives the first diagram, with its picture taken away, an Image property "Map" that
+		/// holds a new PNG, and deletes the temp folder, so that the PNG is the first file
+		/// documented into it.
+		/// </summary>
+		public static void PutAPngOnTheFirstDiagramAndDeleteTheTempFolder(SampleProject sample)
+		{
+			string png = Path.Combine(NewFolder(), "Map.png");
+			using (Bitmap bitmap = new Bitmap(8, 8))
+			{
+				bitmap.Save(png, ImageFormat.Png);
+			}
+			CustomProperty map = new CustomProperty { Name = "Map", CustomPropertyType = CustomPropertyType.Image };
+			sample.Project.CustomProperties.Properties.Add(map);
+			sample.Project.CustomProperties.ElementCustomProperties[sample.Orders.Id.Id] = new List<CustomPropertyValue> { new CustomPropertyValue { CustomPropertyId = map.Id, Content = png } };
+			sample.Images.Remove(sample.Orders.Id.ToString());
+			Directory.Delete(Project.TEMP_PATH, true);
 		}
 
 		/// <summary>

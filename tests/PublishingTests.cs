@@ -102,12 +102,26 @@ namespace PrireNor.PM.Documentation.Generation.Tests
 		}
 
 		[Fact]
+		public void WikiPutsTwoDiagramsOfTheSameNameOnOnePage()
+		{
+			SampleProject sample = new SampleProject();
+			sample.Project.Name = "Orders " + Guid.NewGuid().ToString("N").Substring(0, 8);
+			sample.Shipping.Name = sample.Orders.Name;
+			Generation.Run(DocumentationGenerationType.Wiki, sample, null, null, Wiki, "Admin", Environment.GetEnvironmentVariable("WIKI_PASSWORD") ?? "prirenor-wiki-secret");
+
+			string page = PageText(sample.Project.Name + "-Order Handling");
+			Assert.Contains("=====Check Order=====", page);
+			Assert.Contains("Truck; Overnight", page);
+		}
+
+		[Fact]
 		public void WikiPublishesNothingWithAWrongPassword()
 		{
 			SampleProject sample = new SampleProject();
 			sample.Project.Name = "Orders " + Guid.NewGuid().ToString("N").Substring(0, 8);
-			Generation.Run(DocumentationGenerationType.Wiki, sample, null, null, Wiki, "Admin", "wrong-password");
+			ApplicationException error = Assert.Throws<ApplicationException>(() => Generation.Run(DocumentationGenerationType.Wiki, sample, null, null, Wiki, "Admin", "wrong-password"));
 
+			Assert.Contains("Login refused", error.Message);
 			Assert.Null(PageText(sample.Project.Name));
 			Assert.Null(PageText(sample.Project.Name + "-Order Handling"));
 		}

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -94,7 +96,34 @@ namespace PrireNor.PM.Documentation.Generation.Tests
 			Assert.EndsWith("Terms.txt", document.SelectSingleNode("//DocumentationElement[Title6='Terms']/sec1/title").InnerText);
 			Assert.Equal(new[] { "Channel", "E-mail" }, ElementTexts(document, "Send Rejection"));
 			Assert.Equal(new[] { "Carrier", "Truck; Overnight" }, ElementTexts(document, "Ship Order"));
-			Assert.EndsWith("Invoice.gif", document.SelectSingleNode("//DocumentationElement[Title6='Scan']/Image").InnerText);
+			Assert.True(File.Exists(document.SelectSingleNode("//DocumentationElement[Title6='Scan']/Image").InnerText));
+		}
+
+		[Fact]
+		public void SkipsLookupAndTemplateValuesThatWereNeverSet()
+		{
+			SampleProject sample = new SampleProject();
+			foreach (List<CustomPropertyValue> values in sample.Project.CustomProperties.ElementCustomProperties.Values)
+			{
+				values.Where(value => sample.Project.CustomProperties.getCustomProperty(value.CustomPropertyId).CustomPropertyType >= CustomPropertyType.Lookup).ToList().ForEach(value => value.Content = null);
+			}
+			XmlDocument document = Generate(sample);
+
+			Assert.Empty(ElementTexts(document, "Send Rejection"));
+			Assert.Empty(ElementTexts(document, "Ship Order"));
+		}
+
+		[Fact]
+		public void ShowsADiagramsPngAsAJpegCopyEvenBeforeTheTempFolderExists()
+		{
+			SampleProject sample = new SampleProject();
+			Generation.PutAPngOnTheFirstDiagramAndDeleteTheTempFolder(sample);
+
+			XmlNode image = Generate(sample, SelectCheckOrder(sample)).SelectSingleNode("//DocumentationElement[Title6='Map']/Image");
+			using (Image copy = Image.FromFile(image.InnerText))
+			{
+				Assert.Equal(ImageFormat.Jpeg, copy.RawFormat);
+			}
 		}
 
 		[Fact]

@@ -64,7 +64,8 @@ namespace PrireNor.PM.Common
 
 		/// <summary>
 		/// Uploads a local file under the given file name, replacing an older one; the
-		/// description, license and copy status make up the file page's text.
+		/// description, license and copy status make up the file page's text. The same file
+		/// already there under that name counts as uploaded.
 		/// </summary>
 		public void UploadImage(string filePath, string fileName, string description, string license, string copyStatus)
 		{
@@ -77,7 +78,15 @@ namespace PrireNor.PM.Common
 			form.Add(new StringContent("1"), "ignorewarnings");
 			form.Add(new StringContent(this.site.GetToken("csrf")), "token");
 			form.Add(new ByteArrayContent(File.ReadAllBytes(filePath)), "file", fileName);
-			XmlElement result = (XmlElement)this.site.Send(form).SelectSingleNode("/api/upload");
+			XmlElement result;
+			try
+			{
+				result = (XmlElement)this.site.Send(form).SelectSingleNode("/api/upload");
+			}
+			catch (WikiException ex) when (ex.Message.StartsWith("fileexists-no-change:"))
+			{
+				return;
+			}
 			if (result == null || result.GetAttribute("result") != "Success")
 			{
 				throw new WikiException("Upload refused: " + fileName);

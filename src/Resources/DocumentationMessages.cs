@@ -26,6 +26,7 @@ namespace PrireNor.PM.Resources.Documentation.Generation
 		public static string PublishingFiles { get { return "Publishing files..."; } }
 		public static string WordNotInstalled { get { return "Microsoft Word is not installed."; } }
 		public static string PDFReaderNotInstalled { get { return "No PDF reader could open the document. It was saved as {0}."; } }
+		public static string PDFNotCreated { get { return "The PDF document could not be created."; } }
 	}
 
 	/// <summary>

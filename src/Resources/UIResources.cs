@@ -9,6 +9,7 @@ namespace PrireNor.PM.Resources.UI
 	{
 		public static string ApplicationTitle { get { return "PrireNor Process Modeler"; } }
 		public static string SPPublishingError { get { return "The documentation could not be published to SharePoint: {0}"; } }
+		public static string WikiPublishingError { get { return "The documentation could not be published to the wiki: {0}"; } }
 	}
 
 	public static class Links
