@@ -281,11 +281,7 @@ namespace PrireNor.PM.Documentation.Generation
             {
                 string jpegPath = this.processImage(tfvContent);
                 xmlContent.AppendFormat(@"<Title6><![CDATA[{0}]]></Title6>", tfName);              
-                FileInfo info = new FileInfo(tfvContent);
-                if (info.Exists)
-                {
-                    xmlContent.AppendFormat(@"<Image>{0}</Image>", jpegPath);
-                }
+                xmlContent.AppendFormat(@"<Image>{0}</Image>", jpegPath);
             }
         }
 
