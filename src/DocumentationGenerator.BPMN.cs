@@ -33,7 +33,7 @@ namespace PrireNor.PM.Documentation.Generation
 			else if (elem is DataBasedGateway || elem is InclusiveGateway)
 			{
 				// These gateways document their outgoing flows through their gates, so
-				// setElementDocumentation2 skips their connectors.
+				// setElementDocumentation skips their connectors.
 				List<Gate> gates = elem is DataBasedGateway ? ((DataBasedGateway)elem).Gates : ((InclusiveGateway)elem).Gates;
 				foreach (Gate gate in gates)
 				{

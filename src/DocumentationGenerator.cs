@@ -902,7 +902,7 @@ namespace PrireNor.PM.Documentation.Generation
             generator.SetElementsTitle(Messages.ProcessElementsText);
             foreach (GraphicalElement element in elements)
             {
-                setElementDocumentation2(project, diagram, element, subprocess);
+                setElementDocumentation(project, diagram, element, subprocess);
             }
         }
 
@@ -921,12 +921,12 @@ namespace PrireNor.PM.Documentation.Generation
             {
                 foreach (Lane lane in pool.Lanes)
                 {
-                    setElementDocumentation2(project, diagram, lane, subprocess);
+                    setElementDocumentation(project, diagram, lane, subprocess);
                 }
 
                 foreach (GraphicalElement element in pool.ProcessRef.GraphicalElements)
                 {
-                    setElementDocumentation2(project, diagram, element, subprocess);
+                    setElementDocumentation(project, diagram, element, subprocess);
                 }
             }
             // Check if it is a subprocess
@@ -934,7 +934,7 @@ namespace PrireNor.PM.Documentation.Generation
             {
                 foreach (GraphicalElement element in subprocess.GraphicalElements)
                 {
-                    setElementDocumentation2(project, diagram, element, subprocess);
+                    setElementDocumentation(project, diagram, element, subprocess);
                 }
             }
 		}
@@ -946,7 +946,7 @@ namespace PrireNor.PM.Documentation.Generation
         /// <param name="diagram">The diagram</param>
         /// <param name="elem">The elemnt to document</param>
         /// <param name="subprocess">Embedded sub process (if exist)</param>
-        private void setElementDocumentation2(Project project, BusinessProcessDiagram diagram, GraphicalElement elem, EmbeddedSubProcess subprocess)
+        private void setElementDocumentation(Project project, BusinessProcessDiagram diagram, GraphicalElement elem, EmbeddedSubProcess subprocess)
         {
             // Check element is an activity
             if (elem is FlowObject || elem is Lane || elem is DataObject || elem is Milestone)
