@@ -241,10 +241,8 @@ namespace PrireNor.PM.Documentation.Generation
                             }
 
                             //  Iterate for subprocess
-                            List<SubProcess> subprocesses = new List<SubProcess>();
-                            // The list from the line above is replaced here. Only embedded
-                            // subprocesses get their own section.
-                            subprocesses = diagram.GetSubProcesses(true);
+                            // Only embedded subprocesses get their own section.
+                            List<SubProcess> subprocesses = diagram.GetSubProcesses(true);
                             foreach (SubProcess subprocess in subprocesses)
                             {
                                 // Check for embedded subprocess
@@ -1180,11 +1178,6 @@ namespace PrireNor.PM.Documentation.Generation
             // Check element is an activity
             if (elem is FlowObject)
             {
-                // Get the activity name
-                string name = string.Empty;
-                FlowObject activity = elem as FlowObject;
-                name = activity.Name;
-
                 // Open suprocess in documentation
                 generator.OpenElement(diagram.Id.Id.ToString(), elem.Id.Id.ToString());
 
