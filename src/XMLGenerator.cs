@@ -502,8 +502,8 @@ namespace PrireNor.PM.Documentation.Generation
 		/// </summary>
 		protected string processImage(string imagePath)
 		{
-            string path1 = Project.TEMP_PATH + Guid.NewGuid().ToString();
-            string path2 = Project.TEMP_PATH + Guid.NewGuid().ToString();
+            string copyPath = Project.TEMP_PATH + Guid.NewGuid().ToString();
+            string jpegPath = Project.TEMP_PATH + Guid.NewGuid().ToString();
 
 			// create a directory:			
 			if (!Directory.Exists(Project.TEMP_PATH))
@@ -511,9 +511,9 @@ namespace PrireNor.PM.Documentation.Generation
 				Directory.CreateDirectory(Project.TEMP_PATH);
 			}
 
-			File.Copy(imagePath, path1);
+			File.Copy(imagePath, copyPath);
 			
-			Image inputImg = Image.FromFile(path1);
+			Image inputImg = Image.FromFile(copyPath);
 			// Create a Bitmap object based on the previously created file:
 			Bitmap finalImg = new Bitmap(inputImg.Width, inputImg.Height,
 										System.Drawing.Imaging.PixelFormat.Format24bppRgb);
@@ -522,13 +522,13 @@ namespace PrireNor.PM.Documentation.Generation
 			finalImg.SetResolution(inputImg.HorizontalResolution,inputImg.VerticalResolution);
 
 			// Now create a graphics object for the new Bitmap:
-			System.Drawing.Graphics newImg = System.Drawing.Graphics.FromImage(finalImg);
+			System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(finalImg);
 
 			// now draw the original image in the new Boitmap using the graphics class:
-			newImg.DrawImage(inputImg, 0, 0);
+			graphics.DrawImage(inputImg, 0, 0);
 
 			// release the grachics object:
-			newImg.Dispose();
+			graphics.Dispose();
 
 			// prepair the parameres to save our jpeg file:
 			EncoderParameters eps = new EncoderParameters(1);
@@ -536,11 +536,11 @@ namespace PrireNor.PM.Documentation.Generation
 			// sets the color depth to 24 bits:
 			eps.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.ColorDepth , 24L);
 
-            finalImg.Save(path2, getJPEGImageCodecInfo(".jpg"), eps);
+            finalImg.Save(jpegPath, getJPEGImageCodecInfo(".jpg"), eps);
             finalImg.Dispose();
             inputImg.Dispose();
-            File.Delete(path1);
-            return path2;
+            File.Delete(copyPath);
+            return jpegPath;
 		}
 
 		/// <summary>
@@ -669,7 +669,6 @@ namespace PrireNor.PM.Documentation.Generation
             // XML MemoryStream
             MemoryStream xmlInput = new MemoryStream(xmlBytes);
 
-            XmlReaderSettings settings = new XmlReaderSettings();
             Stream htmlOutput = new MemoryStream();
             XmlTextReader xslReader = new XmlTextReader(xslMemoryStream);
             XPathDocument xpathDocument = new XPathDocument(xmlInput);
@@ -678,9 +677,9 @@ namespace PrireNor.PM.Documentation.Generation
             xslTransform.Load(xslReader);
             XmlWriterSettings outputSettings = new XmlWriterSettings();
            
-            XmlWriter readerWriter = XmlWriter.Create(htmlOutput, outputSettings);
-            xslTransform.Transform(xpathDocument, readerWriter);
-            readerWriter.Flush();
+            XmlWriter htmlWriter = XmlWriter.Create(htmlOutput, outputSettings);
+            xslTransform.Transform(xpathDocument, htmlWriter);
+            htmlWriter.Flush();
             // Reset the Position of the Memory Stream so we can read the contents into the Document
             htmlOutput.Position = 0;
             XmlDocument xmlDocument = new XmlDocument();
@@ -695,9 +694,9 @@ namespace PrireNor.PM.Documentation.Generation
             XslCompiledTransform proc = new XslCompiledTransform();
 
             MemoryStream xslMemoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(xslDoc));
-            XmlTextReader reader1 = new XmlTextReader(xslMemoryStream);
+            XmlTextReader xslReader = new XmlTextReader(xslMemoryStream);
 
-            proc.Load(reader1);
+            proc.Load(xslReader);
 
             using (StringReader sr = new StringReader(xmlDoc))
             using (XmlTextReader reader = new XmlTextReader(sr))
