@@ -30,17 +30,16 @@ namespace PrireNor.PM.Documentation.Generation
                 // Linked files are copied into a "<name>_Files" folder next to the export file.
                 // Example: C:\out\Doc.pdf gives C:\out\Doc_Files\.
                 string docExternalFolder = string.Format("{0}{1}{2}{1}", Path.GetDirectoryName(this.ExportPath), Path.DirectorySeparatorChar, Path.GetFileNameWithoutExtension(this.ExportPath) + "_Files");
-                DirectoryInfo createDoc = new DirectoryInfo(docExternalFolder);
-                if (!createDoc.Exists)
-                    createDoc.Create();
+                DirectoryInfo docExternalDirectory = new DirectoryInfo(docExternalFolder);
+                if (!docExternalDirectory.Exists)
+                    docExternalDirectory.Create();
 
                 // Overwrites any earlier copy with the same name. Files with the same name from
                 // different folders therefore collide, and the last one wins.
                 refFileInfo.CopyTo(docExternalFolder + refFileInfo.Name, true);
                 // The link is relative to the PDF, so it keeps working only while the folder stays
                 // beside it.
-                filePath = string.Format("{0}_Files/{1}", Path.GetFileNameWithoutExtension(this.ExportPath), refFileInfo.Name);
-                base.SetHyperlink(title, filePath);
+                base.SetHyperlink(title, string.Format("{0}_Files/{1}", Path.GetFileNameWithoutExtension(this.ExportPath), refFileInfo.Name));
             }
             catch
             {
@@ -62,10 +61,10 @@ namespace PrireNor.PM.Documentation.Generation
             XslCompiledTransform proc = new XslCompiledTransform();
 
             MemoryStream xslMemoryStream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(PrireNor.PM.Resources.Documentation.Generation.Files.Documentation));
-            XmlTextReader reader1 = new XmlTextReader(xslMemoryStream);
+            XmlTextReader xslReader = new XmlTextReader(xslMemoryStream);
 
 
-            proc.Load(reader1);
+            proc.Load(xslReader);
 
             using (StringReader sr = new StringReader(xmlContent.ToString()))
             using (XmlTextReader reader = new XmlTextReader(sr))
