@@ -263,7 +263,7 @@ namespace PrireNor.PM.Documentation.Generation
 			string filePath)
 		{
 			object myTemplate;
-			object docType;
+			object visible;
 
 			this.project = project;
 			this.htImages = htImages;
@@ -276,19 +276,19 @@ namespace PrireNor.PM.Documentation.Generation
 
 			// The last argument of Documents.Add is Visible. Passing true makes the new document
 			// visible.
-			docType = true;
+			visible = true;
 
 			if(existTemplate)
 			{
 				// Passing the template as the first argument bases the document on it, so its
 				// styles and table of contents come with it.
 				this.oDoc = this.oWord.Documents.Add(ref myTemplate, ref oMissing, 
-					ref oMissing, ref docType);
+					ref oMissing, ref visible);
 			}
 			else
 			{
 				this.oDoc = this.oWord.Documents.Add(ref oMissing,
-					ref oMissing, ref oMissing, ref docType);
+					ref oMissing, ref oMissing, ref visible);
 			}
 		}
 
@@ -600,13 +600,13 @@ namespace PrireNor.PM.Documentation.Generation
             {
                 // The image is copied to a new unique name under TEMP_PATH before it is inserted,
                 // so the original file is never touched.
-                string strEmp = PrireNor.PM.BusinessEntities.Project.TEMP_PATH + Guid.NewGuid().ToString();
+                string tempImagePath = PrireNor.PM.BusinessEntities.Project.TEMP_PATH + Guid.NewGuid().ToString();
 
                 if (System.IO.File.Exists(tfvContent))
                 {
                     System.IO.Directory.CreateDirectory(PrireNor.PM.BusinessEntities.Project.TEMP_PATH);
-                    System.IO.File.Copy(tfvContent, strEmp);
-                    this.addImage(strEmp, 6, WdParagraphAlignment.wdAlignParagraphCenter, "ModelerNormal");
+                    System.IO.File.Copy(tfvContent, tempImagePath);
+                    this.addImage(tempImagePath, 6, WdParagraphAlignment.wdAlignParagraphCenter, "ModelerNormal");
                 }
             }
         }
